@@ -1,0 +1,134 @@
+using UnityEngine;
+
+public class CoinShop : MonoBehaviour {
+
+    SoundMgr soundMgr;
+
+	public GameObject _SelectWinButton;
+	
+	int curMoney;
+	public UILabel curCoinText;
+	
+	
+	public GameObject AddCoinFx;
+	public GameObject AddCoinFxPos;
+
+	public GameObject _maxCautionWin;
+	TweenAlpha _maxCautionWinTween;
+	/// <summary>
+	/// The coin balance may not go above 100000. For example, 99000 can still buy the 1000 pack,
+	/// but 99001 shows the caution window.
+	/// </summary>
+	int _maxCount = 100000;
+
+	// Use this for initialization
+	void Start () {
+
+		string key = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
+		Prime31.GoogleIAB.init(key);  
+
+		// These ids must match the ones passed to purchaseProduct below.
+		string[] SKUs = new string[]{ "1000coin", "3500coin", "6000coin"}; 
+
+		
+		Prime31.GoogleIAB.queryInventory(SKUs);
+
+		soundMgr = SoundMgr.instance;
+		
+		_maxCautionWinTween = _maxCautionWin.GetComponent<TweenAlpha>();
+		_maxCautionWinTween.PlayReverse();
+
+	}
+
+	public void moneyShopExit() {
+	_SelectWinButton.GetComponent<SelectWinButtonCtrl> ().ShopWinButton();
+	}
+
+	/// <summary>
+	/// Sets fixed score and coin values instead of adding to them.
+	/// </summary>
+	public void TestAddMoney4000() {
+		
+		soundMgr.PlaySound ("ShopItem");
+
+		PlayerPrefs.SetInt ("TOT_SCORE", 300);
+		PlayerPrefs.SetInt ("MONEY", 40000);
+		PlayerPrefs.Save ();
+		
+		AddValue ();
+	}
+	
+	public void AddMoney1000() {
+
+        soundMgr.PlaySound ("ShopItem");
+
+		curMoney = PlayerPrefs.GetInt ("MONEY");
+
+		
+		if (curMoney > _maxCount - 1000) {
+		_maxCautionWinTween.PlayForward();
+
+		AddValue ();
+		}
+
+		if (curMoney <= _maxCount - 1000) {
+		// Only starts the purchase. No coins are added here.
+		Prime31.GoogleIAB.purchaseProduct("1000coin");
+		soundMgr.PlaySound ("ShopItem");
+
+		}
+		
+	}
+	
+	public void AddMoney3500() {
+		soundMgr.PlaySound ("ShopItem");
+		
+		curMoney = PlayerPrefs.GetInt ("MONEY");
+
+
+		if (curMoney > _maxCount - 3500) {
+		_maxCautionWinTween.PlayForward();
+
+		AddValue ();
+		}
+
+		if (curMoney <= _maxCount - 3500) { 
+		Prime31.GoogleIAB.purchaseProduct("3500coin"); 
+		soundMgr.PlaySound ("ShopItem");
+
+		}
+
+	}
+	
+	public void AddMoney6000() {
+        
+		soundMgr.PlaySound ("ShopItem");
+		
+		curMoney = PlayerPrefs.GetInt ("MONEY");
+		
+		if (curMoney <= _maxCount - 6000) { 
+			Prime31.GoogleIAB.purchaseProduct("6000coin"); 
+			soundMgr.PlaySound ("ShopItem");
+			AddValue ();
+			}
+
+		if (curMoney > _maxCount - 6000) { 
+		_maxCautionWinTween.PlayForward();
+
+		}
+
+	}
+	
+	/// <summary>
+	/// Refreshes the label from the saved MONEY. It does not change the balance.
+	/// </summary>
+	public void AddValue() {
+	
+		curMoney = PlayerPrefs.GetInt ("MONEY");
+
+		Instantiate (AddCoinFx, AddCoinFxPos.transform.position, Quaternion.identity);
+		soundMgr.PlaySound ("Get");
+		curCoinText.text = curMoney.ToString ();
+
+	}
+}
