@@ -14,7 +14,7 @@ public class CharacterSpawner : MonoBehaviour {
 	public GameObject[] Charcterprefab;
 	public GameObject[] spawnClone;
 
-	void start(){
+	void Start(){
 		spawn ();
 	}
 	

@@ -40,6 +40,30 @@ public class CoinShop : MonoBehaviour {
 
 	}
 
+	void OnEnable () {
+		Prime31.GoogleIABManager.purchaseSucceededEvent += purchaseSucceeded;
+	}
+
+	void OnDisable () {
+		Prime31.GoogleIABManager.purchaseSucceededEvent -= purchaseSucceeded;
+	}
+
+	/// <summary>
+	/// A paid pack adds its coins to the saved balance and shows them.
+	/// </summary>
+	void purchaseSucceeded (Prime31.GooglePurchase purchase) {
+		curMoney = PlayerPrefs.GetInt ("MONEY");
+
+		if (purchase.productId == "1000coin") { curMoney += 1000; }
+		if (purchase.productId == "3500coin") { curMoney += 3500; }
+		if (purchase.productId == "6000coin") { curMoney += 6000; }
+
+		PlayerPrefs.SetInt ("MONEY", curMoney);
+		PlayerPrefs.Save ();
+
+		AddValue ();
+	}
+
 	public void moneyShopExit() {
 	_SelectWinButton.GetComponent<SelectWinButtonCtrl> ().ShopWinButton();
 	}
@@ -72,7 +96,7 @@ public class CoinShop : MonoBehaviour {
 		}
 
 		if (curMoney <= _maxCount - 1000) {
-		// Only starts the purchase. No coins are added here.
+		// Only starts the purchase. The coins are added when the purchase succeeds.
 		Prime31.GoogleIAB.purchaseProduct("1000coin");
 		soundMgr.PlaySound ("ShopItem");
 

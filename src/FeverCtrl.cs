@@ -23,7 +23,7 @@ public class FeverCtrl : MonoBehaviour {
 	
 	
 	// Use this for initialization
-	void start () {
+	void Start () {
 		
 
 	feverCount = 0;

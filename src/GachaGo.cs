@@ -197,6 +197,7 @@ public class GachaGo : MonoBehaviour {
 	/// </summary>
 	public void GachaMoneyOn(){									
 		curMoney = PlayerPrefs.GetInt ("MONEY");				
+		intFX = 5;
 
 		if (SelectLaguage == "한국어") {
 			ContentsLabel.text = ("코인").ToString ();
@@ -264,7 +265,6 @@ public class GachaGo : MonoBehaviour {
 			soundMgr.PlaySound("Get");
 			Instantiate (GetFx, GetFxPosCharge.position, Quaternion.identity);
 		}
-		// Nothing in this class sets intFX to 5, since GachaOn only stores 1 to 4.
 		if (intFX == 5) {
 			Instantiate (GetFx, GetFxPosCoin.position, Quaternion.identity);
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CaptureAndSave;
 
 /// <summary>
 /// Result screen: shows the depth from the last run, a rank title for that depth, and the chosen
@@ -36,7 +35,7 @@ public class GoWin : MonoBehaviour {
 		"<테크니컬 다이버>", "<인간 물개>", "<바다의 자손>", "<바다의 신>" };
 	private static string[] labelAchieveList_Eng =
 	{ "<Junior Skin Diver>", "<Scuba Diver>", "<Advanced Scuba Diver>", "<Master Scuba Diver>", "<Specialty Diver>",
-		"<Technical Diver>", "<Technical Diver>", "<Child of Ocean>", "<God of Ocean>" };
+		"<Technical Diver>", "<Human Seal>", "<Child of Ocean>", "<God of Ocean>" };
 	private static string[] labelAchieveList_Jap =
 	{ "<ジュニアダイバー>", "<スキューバダイバー>", "<アドバンストダイバー>", "<マスターダイバー>", "<スキンダイバー>",
 		"<テクニカルダイバー>", "<人間オットセイ>", "<海の子孫>", "<海の神>" };

@@ -125,7 +125,7 @@ public class GoWinBK : MonoBehaviour {
 			}
 			if (SelectLaguage == "English")
 			{
-				AchieveText.text = "<테크니컬 다이버>".ToString();
+				AchieveText.text = "<Technical Diver>".ToString();
 			}
 			if (SelectLaguage == "日本語")
 			{
@@ -140,7 +140,7 @@ public class GoWinBK : MonoBehaviour {
 			}
 			if (SelectLaguage == "English")
 			{
-				AchieveText.text = "<Technical Diver>".ToString();
+				AchieveText.text = "<Human Seal>".ToString();
 			}
 			if (SelectLaguage == "日本語")
 			{

@@ -31,7 +31,7 @@ public class ItemChargeMgr : MonoBehaviour {
         // With no stock, the count turns red and the add button shows. With stock, the count goes
         // back to normal and the button hides.
         if (curCharge < 1) {
-			PlayerPrefs.SetInt("USESCHARGE",2);
+			PlayerPrefs.SetInt("USECHARGE",2);
 			PlayerPrefs.Save ();
 			noChargeItemText.SetActive(true);
 			_fonRed.PlayForward();

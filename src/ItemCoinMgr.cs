@@ -38,7 +38,7 @@ public class ItemCoinMgr : MonoBehaviour {
 		// At zero stock, the count tween plays toward red and the add button shows. At one or
 		// more, the tween plays in reverse.
 		if (curCoin < 1) {			
-			PlayerPrefs.SetInt("USESCOIN",2);
+			PlayerPrefs.SetInt("USECOIN",2);
 			PlayerPrefs.Save ();
 			noCoinItemText.SetActive(true);
 			_fonRed.PlayForward();

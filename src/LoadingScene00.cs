@@ -40,6 +40,6 @@ public class LoadingScene00 : MonoBehaviour
 		scriptPercent = LoadingBar.GetComponent<UISlider>();
 
 		//로딩씬 실행
-		StartCoroutine("StartLoad","SceneGame");
+		StartCoroutine("StartLoad");
 	}
 }

@@ -52,7 +52,7 @@ public class LocalPopUpListCtrl : MonoBehaviour
 		
 		Localization.language = NowlLanguage;
 		
-		// Japanese gets JpFont, while "Eng" and Korean both get KrFont. Any other value leaves
+		// Japanese gets JpFont, while English and Korean both get KrFont. Any other value leaves
 		// label fonts as they are.
 		if(NowlLanguage == "日本語")
 		{
@@ -64,7 +64,7 @@ public class LocalPopUpListCtrl : MonoBehaviour
 			}
 		}
 		
-		if(NowlLanguage == "Eng")
+		if(NowlLanguage == "English")
 		{
 			UILabel[] myLabel = GameObject.Find("UI Root").GetComponentsInChildren<UILabel>(true);
 			
