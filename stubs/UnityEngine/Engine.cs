@@ -48,7 +48,7 @@ namespace UnityEngine
         /// <summary>Clears the world: every object, routine, invoke and the time scale.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in Roots().ToList()) DestroyTree(go, false);
+            foreach (GameObject go in Roots().ToList()) DestroyTree(go, true);
             objects.Clear();
             routines.Clear(); invokes.Clear(); destroys.Clear(); overlaps.Clear(); toStart.Clear();
             pendingScene = null; pendingOperation = null; QuitRequested = false;
