@@ -160,8 +160,6 @@ static partial class Scenes
         Script<FrameRateCtrl>("FrameRateCtrl");
     }
 
-    static void Loading() { }
-
     static Transform Spot(string name, Transform parent, float x, float y)
     {
         Transform t = Obj(name, parent).transform;

@@ -26,6 +26,7 @@ public class Quit : MonoBehaviour
 	public void QuitGameOn()
 	{
 		//0.6초 이후에 QuitGame을 실행하세요.
+		Time.timeScale = 1;
 		Invoke("QuitGame",0.6f);
 	}	
 	

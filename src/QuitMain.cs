@@ -33,6 +33,7 @@ public class QuitMain : MonoBehaviour
 	public void QuitGameOn()
 	{
 		//0.6초 이후에 QuitGame을 실행하세요.
+		Time.timeScale = 1;
 		Invoke("QuitGame",0.6f);
 	}	
 	
