@@ -1,5 +1,5 @@
 // Plain stand-in for the Prime31 Google Play billing plugin, which is not rebuilt. Every purchase
-// answers unpaid: purchaseFailedEvent, with one printed line. Only a test's own call to
+// answers unpaid: one printed line, and no purchase event. Only a test's own call to
 // GoogleIABManager.TestPurchaseSucceeded raises purchaseSucceededEvent.
 using System;
 
@@ -13,14 +13,6 @@ namespace Prime31
     public static class GoogleIABManager
     {
         public static event Action<GooglePurchase> purchaseSucceededEvent;
-        public static event Action<string> purchaseFailedEvent;
-
-        internal static void Fail(string reason)
-        {
-            Console.WriteLine("GoogleIAB: " + reason);
-            if (purchaseFailedEvent != null) purchaseFailedEvent(reason);
-        }
-
         /// <summary>Tests only: answers a purchase as paid.</summary>
         public static void TestPurchaseSucceeded(string productId)
         {
@@ -34,6 +26,6 @@ namespace Prime31
 
         public static void queryInventory(string[] skus) { Console.WriteLine("GoogleIAB.queryInventory " + string.Join(",", skus)); }
 
-        public static void purchaseProduct(string sku) { GoogleIABManager.Fail("purchase of " + sku + " failed: unpaid"); }
+        public static void purchaseProduct(string sku) { Console.WriteLine("GoogleIAB: purchase of " + sku + " failed: unpaid"); }
     }
 }

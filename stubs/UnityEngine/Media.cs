@@ -13,12 +13,10 @@ namespace UnityEngine
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
-        /// <summary>The triggers set so far, in order.</summary>
-        public readonly List<string> triggers = new List<string>();
+        readonly List<string> triggers = new List<string>();
 
         public void SetTrigger(string name) { triggers.Add(name); }
         public void SetBool(string name, bool value) { bools[name] = value; }
-        public bool GetBool(string name) { return bools.TryGetValue(name, out bool v) && v; }
     }
 
     public class Animation : Behaviour
@@ -35,7 +33,6 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
 
         public void Play() { isPlaying = true; }
-        public void PlayOneShot(AudioClip clip) { isPlaying = true; }
     }
 
     public static class AudioListener

@@ -72,8 +72,6 @@ namespace UnityEngine
         internal List<Component> components = new List<Component>();
         readonly Transform ownTransform;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
