@@ -56,7 +56,7 @@ public class PlayTests
     {
         Host host = Game.Start("Loading", "LANGUAGE=English", seed: 1);
         string[] tips = { "ShieldTip", "DoubleCoinTip", "SightTip", "ChargeTip", "SafetyZoneTip", "FeverTip", "ADSTip", "PresentTip", "TouchTip", "TouchTip2" };
-        Assert.Single(tips.Where(Active));
+        Assert.Single(tips, Active);
         Assert.True(Array.FindIndex(tips, Active) >= 4);
         host.Run("wait 0.9");
         Assert.Equal("Loading", Engine.LoadedScene);
