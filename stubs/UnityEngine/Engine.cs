@@ -205,7 +205,7 @@ namespace UnityEngine
             Transform t = (Transform)source.transform.ShallowCopy();
             t.children = new List<Transform>();
             t.parentTransform = null;
-            GameObject copy = new GameObject(source.name, false, t);
+            GameObject copy = new GameObject(source.name, t);
             copy.tag = source.tag; copy.layer = source.layer; copy.active = source.active;
             map[source] = copy; map[source.transform] = t;
             foreach (Component c in source.components)

@@ -81,7 +81,7 @@ namespace UnityEngine
             Engine.Register(this);
         }
 
-        internal GameObject(string name, bool register, Transform t)
+        internal GameObject(string name, Transform t)
         {
             this.name = name;
             ownTransform = t;
@@ -206,12 +206,10 @@ namespace UnityEngine
         public override string name { get { return go.name; } set { go.name = value; } }
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.transform; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { return go.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
-        public void SendMessage(string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessage(methodName, options); }
     }
 
     public class Transform : Component
