@@ -39,8 +39,12 @@ static partial class Scenes
         Fill(itemWin.AddComponent<ItemChargeMgr>());
         Fill(Script<SelectItemAnimCtrl>("SelectItemAnimCtrl", uiRoot));
 
+        GameObject captureView = Blank("_CaptureWin", uiRoot);
         GoWin goWin = Script<GoWin>("GoWin", uiRoot);
         goWin.charsPrefabs = chars;
+        goWin.topPlayScoreTextCapture = Label("topPlayScoreTextCapture", captureView.transform);
+        goWin.AchieveTextCapture = Label("AchieveTextCapture", captureView.transform);
+        goWin.selectCharTextCapture = Label("selectCharTextCapture", captureView.transform);
         Fill(goWin);
         GoWinMap goWinMap = Blank("GoWinMap", uiRoot).AddComponent<GoWinMap>();
         Fill(goWinMap);
@@ -58,6 +62,7 @@ static partial class Scenes
         win.GoWinMap = goWinMap.gameObject;
         win._ItemSelectWin = itemWin;
         win._CurCoin = coins.gameObject;
+        win._CaptureWin = captureView;
         Fill(win);
         GameObject capture = Obj("CaptureCtrl");
         Fill(capture.AddComponent<CaptureBgCtrl>());

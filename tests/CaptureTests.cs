@@ -22,6 +22,7 @@ public class CaptureTests
         Assert.Equal("250 m", start.topPlayScoreTextCapture.text);
         Assert.Equal("<Master Scuba Diver>", start.AchieveTextCapture.text);
         Assert.Equal("Ancle", start.selectCharTextCapture.text);
+        Assert.All(new[] { start.topPlayScoreTextCapture, start.AchieveTextCapture, start.selectCharTextCapture }, l => Assert.True(l.gameObject.activeInHierarchy));
         Assert.Equal("Cookie Land", Game.Get<GoWinMap>("GoWinMap").selectMapText.text);
         Assert.Equal(new[] { false, false, false, true, false, false }, Game.Get<CaptureBgCtrl>("CaptureCtrl").CaptureBg.Select(b => b.activeSelf));
 

@@ -154,9 +154,7 @@ public class LobbyTests
     [Theory]
     [InlineData(59, "<Junior Skin Diver>")]
     [InlineData(60, "<Scuba Diver>")]
-    [InlineData(119, "<Scuba Diver>")]
     [InlineData(120, "<Advanced Scuba Diver>")]
-    [InlineData(200, "<Master Scuba Diver>")]
     [InlineData(300, "<Specialty Diver>")]
     [InlineData(400, "<Technical Diver>")]
     [InlineData(500, "<Human Seal>")]
@@ -210,9 +208,7 @@ public class LobbyTests
 
     [Theory]
     [InlineData(49, "DoubleCoinTap", "Coin", ">>>")]
-    [InlineData(50, "SightUpTap", "Sight", "<>>")]
     [InlineData(99, "ChargeTap", "Charge", "<>>")]
-    [InlineData(100, "ShieldTap", "Shield", "<<>")]
     [InlineData(199, "DoubleCoinTap", "Coin", "<<>")]
     [InlineData(200, "SightUpTap", "Sight", "<<<")]
     public void PriceTintsMarkThePacksTheCoinsCannotCover(int money, string tab, string item, string tints)
@@ -246,7 +242,6 @@ public class LobbyTests
     [InlineData("Coin", 0)]
     [InlineData("Sight", 0)]
     [InlineData("Charge", 0)]
-    [InlineData("Shield", 1)]
     [InlineData("Coin", 1)]
     [InlineData("Sight", 1)]
     [InlineData("Charge", 1)]

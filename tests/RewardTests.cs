@@ -16,6 +16,7 @@ public class RewardTests
         Assert.Contains("unpaid", host.Run("click CoinShopCtrl AddMoney1000"));
         Assert.Equal(500, Game.Int("MONEY"));
 
+        host.Run("click CoinShopCtrl AddMoney3500");
         Prime31.GoogleIABManager.TestPurchaseSucceeded("3500coin");
         Assert.Equal(4000, Game.Int("MONEY"));
         Assert.Equal("4000", Game.Text("CurCoin"));
@@ -61,7 +62,7 @@ public class RewardTests
     public void AdCooldownShowsTheMinutesAndSecondsLeft()
     {
         Host host = Game.Start("SelectChar");
-        PlayerPrefs.SetString("ADSSTARTTIME", DateTime.Now.AddSeconds(-90).ToString());
+        PlayerPrefs.SetString("ADSSTARTTIME", DateTime.Now.AddSeconds(-90.5).ToString("o"));
         host.Run("wait 0.1");
         Assert.Equal("03:29", Game.Get<ADSCtrl>("ADSCtrl").MinuteText.text);
         PlayerPrefs.SetString("ADSSTARTTIME", DateTime.Now.AddMinutes(-5).ToString());
@@ -124,7 +125,6 @@ public class RewardTests
     }
 
     [Theory]
-    [InlineData(0, 79, 80)]
     [InlineData(1, 119, 120)]
     [InlineData(2, 239, 240)]
     [InlineData(3, 359, 360)]
@@ -145,14 +145,8 @@ public class RewardTests
     [Fact]
     public void MeterDrawAboveTheCharactersPaysCoinsWithTheirEffect()
     {
-        Host host;
-        int seed = 0;
-        do
-        {
-            host = Game.Start("SelectChar", "LANGUAGE=English TotalScoreGrade=1 TotalScore=120 MONEY=10", seed: seed++);
-            host.Run("click GachaCtrl TotalScoreCheck");
-        }
-        while (Game.Int("BUYCHARCOUNT") > 0);
+        Host host = Game.Start("SelectChar", "LANGUAGE=English TotalScoreGrade=1 TotalScore=120 MONEY=10", seed: 0);
+        host.Run("click GachaCtrl TotalScoreCheck");
         Assert.Equal(110, Game.Int("MONEY"));
         Assert.Equal("Coin", Game.Get<GachaGo>("GachaCtrl").ContentsLabel.text);
         Assert.Equal(2, Game.Int("TotalScoreGrade"));

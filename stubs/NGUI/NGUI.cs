@@ -73,13 +73,12 @@ public class TweenPosition : UITweener
 
 public class TweenAlpha : UITweener
 {
-    public float from = 1f, to = 1f, value = 1f;
+    public float from = 1f, to = 1f;
 
     protected override void OnUpdate(float factor)
     {
-        value = Mathf.Lerp(from, to, factor);
         UILabel label = GetComponent<UILabel>();
-        if (label != null) label.alpha = value;
+        if (label != null) label.alpha = Mathf.Lerp(from, to, factor);
     }
 }
 

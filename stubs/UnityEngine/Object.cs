@@ -1,6 +1,6 @@
 // Stand-in for Unity's scene objects (UnityEngine.Object, GameObject, Component, Transform,
 // Behaviour, MonoBehaviour): not the engine, only the members the game's scripts, the example host
-// and the tests call, with the behaviour DESIGN.md gives them. The frame loop lives in Engine.cs.
+// and the tests call. The frame loop lives in Engine.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,8 +30,6 @@ namespace UnityEngine
         public override bool Equals(object o) { return o is Object other ? this == other : o == null && !Alive(this); }
 
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-
-        public override string ToString() { return name; }
 
         public static void Destroy(Object obj, float t = 0f) { Engine.QueueDestroy(obj, t); }
 

@@ -159,7 +159,6 @@ namespace UnityEngine
 
     public class AndroidJavaObject
     {
-        public AndroidJavaObject() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject
