@@ -126,12 +126,11 @@ static partial class Scenes
             setting.SetPrefabs[s].AddComponent<SetCtrl>();
         }
 
-        // A sound whose TweenVolume waits to fade it between 0 and 1, starting at factor.
+        // A sound whose TweenVolume waits to fade it, starting at factor.
         static GameObject Volume(GameObject go, float factor)
         {
             go.AddComponent<AudioSource>();
             TweenVolume tween = go.AddComponent<TweenVolume>();
-            tween.from = 0;
             tween.tweenFactor = factor;
             tween.enabled = false;
             return go;

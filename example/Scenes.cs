@@ -66,8 +66,8 @@ static partial class Scenes
         GameObject go = Obj(name, parent);
         go.AddComponent<TweenScale>().from = Vector3.zero;
         go.AddComponent<TweenPosition>();
-        go.AddComponent<TweenAlpha>().from = 0;
-        go.AddComponent<TweenColor>().to = Color.red;
+        go.AddComponent<TweenAlpha>();
+        go.AddComponent<TweenColor>();
         foreach (UITweener tween in go.GetComponents<UITweener>()) tween.enabled = false;
         go.AddComponent<UISlider>();
         go.AddComponent<Animator>();

@@ -1,7 +1,8 @@
 // Small working replacement for the NGUI UI framework, which can't be had here: labels, sliders,
 // the tweens on one UITweener base (PlayForward moves toward `to`, PlayReverse toward `from`, on
-// unscaled time), UICamera.lastHit (set by the host: what a touch hit), the popup list, and the
-// Localization language. Only the members the game's scripts, the host and the tests call.
+// unscaled time; scale and position move the transform, the others keep only their state),
+// UICamera.lastHit (set by the host: what a touch hit), the popup list, and the Localization
+// language. Only the members the game's scripts, the host and the tests call.
 using System;
 using System.Collections.Generic;
 using AnimationOrTween;
@@ -15,8 +16,6 @@ namespace AnimationOrTween
 public class UILabel : MonoBehaviour
 {
     public string text = "";
-    public Color color = Color.white;
-    public float alpha = 1f;
     public Font trueTypeFont;
 }
 
@@ -41,20 +40,19 @@ public abstract class UITweener : MonoBehaviour
     {
         direction = toward;
         enabled = true;
-        Sample();
+        OnUpdate(tweenFactor);
     }
 
     void Update()
     {
         float step = duration > 0 ? Time.unscaledDeltaTime / duration : 1f;
         tweenFactor = Mathf.Clamp01(tweenFactor + step * (int)direction);
-        Sample();
+        OnUpdate(tweenFactor);
         if (tweenFactor == (direction == Direction.Forward ? 1f : 0f)) enabled = false;
     }
 
-    void Sample() { OnUpdate(tweenFactor); }
-
-    protected abstract void OnUpdate(float factor);
+    /// <summary>Moves what the tween drives: nothing for alpha, colour and volume, which nothing reads.</summary>
+    protected virtual void OnUpdate(float factor) { }
 }
 
 public class TweenScale : UITweener
@@ -71,38 +69,11 @@ public class TweenPosition : UITweener
     protected override void OnUpdate(float factor) { transform.localPosition = Vector3.Lerp(from, to, factor); }
 }
 
-public class TweenAlpha : UITweener
-{
-    public float from = 1f, to = 1f;
+public class TweenAlpha : UITweener { }
 
-    protected override void OnUpdate(float factor)
-    {
-        UILabel label = GetComponent<UILabel>();
-        if (label != null) label.alpha = Mathf.Lerp(from, to, factor);
-    }
-}
+public class TweenColor : UITweener { }
 
-public class TweenColor : UITweener
-{
-    public Color from = Color.white, to = Color.white;
-
-    protected override void OnUpdate(float factor)
-    {
-        UILabel label = GetComponent<UILabel>();
-        if (label != null) label.color = Color.Lerp(from, to, factor);
-    }
-}
-
-public class TweenVolume : UITweener
-{
-    public float from = 1f, to = 1f;
-
-    protected override void OnUpdate(float factor)
-    {
-        AudioSource source = GetComponent<AudioSource>();
-        if (source != null) source.volume = Mathf.Lerp(from, to, factor);
-    }
-}
+public class TweenVolume : UITweener { }
 
 public class UICamera : MonoBehaviour
 {

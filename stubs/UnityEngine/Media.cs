@@ -1,9 +1,8 @@
-// Stand-in for Unity's components and assets that the scripts touch: Animator and Animation keep
-// what was asked of them, AudioSource keeps its clip, volume and play state (no sound), AudioClip
+// Stand-in for Unity's components and assets that the scripts touch: Animator takes its calls (no
+// animation runs), Animation and AudioSource keep their play state (no sound), AudioClip
 // and Font are blank named assets, Collider/BoxCollider feed Engine's overlap test, and Texture2D
 // holds pixels (the screen it reads is blank: the renderer is not rebuilt) and encodes PNG through
 // the BigGustave package.
-using System.Collections.Generic;
 using System.IO;
 using BigGustave;
 
@@ -11,12 +10,8 @@ namespace UnityEngine
 {
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-
-        readonly List<string> triggers = new List<string>();
-
-        public void SetTrigger(string name) { triggers.Add(name); }
-        public void SetBool(string name, bool value) { bools[name] = value; }
+        public void SetTrigger(string name) { }
+        public void SetBool(string name, bool value) { }
     }
 
     public class Animation : Behaviour
@@ -29,7 +24,6 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
         public bool isPlaying { get; private set; }
 
         public void Play() { isPlaying = true; }
