@@ -80,12 +80,12 @@ public class ADSCtrl : MonoBehaviour
 	void Update()
 	{			
 		// Reread every frame so a restart stored by ADSGet shows at once. An empty value falls
-		// back to the default string.
+		// back to a fixed past time, written in the current culture like ADSGet's value.
 		AdsStartTimeStr = PlayerPrefs.GetString("ADSSTARTTIME");
 		
 		if(string.IsNullOrEmpty(AdsStartTimeStr))
 		{
-			AdsStartTimeStr = "4/29/2016 7:03:14 PM";
+			AdsStartTimeStr = new DateTime(2016, 4, 29, 19, 3, 14).ToString();
 		}
 
 		// ADSGet writes this with DateTime.ToString(), and both calls use the current culture, so
@@ -132,9 +132,8 @@ public class ADSCtrl : MonoBehaviour
 		{
 			curCoin = PlayerPrefs.GetInt("MONEY");
 
-			// 99950 equals _maxCount - AddCoinValue only while AddCoinValue is 50. The button is
-			// offered only when one more reward still fits.
-			if(Advertisement.IsReady() && curCoin <= 99950)
+			// The button is offered only when one more reward still fits.
+			if(Advertisement.IsReady() && curCoin <= _maxCount - AddCoinValue)
 			{			
 				Timer.SetActive(false);
 				GachaCheck.SetActive(true);

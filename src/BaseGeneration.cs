@@ -22,8 +22,8 @@ public class BaseGeneration : MonoBehaviour {
 
     IEnumerator CreateBases()
     {
-        // The integer Range excludes its max, so this yields 1..6 and picks Base[0]..Base[5].
-        int RandomBase = UnityEngine.Random.Range(1, 7);
+        // The integer Range excludes its max, so this yields 1..7 and picks Base[0]..Base[6].
+        int RandomBase = UnityEngine.Random.Range(1, 8);
         // Float Range is inclusive: the offset is anywhere in [-0.5, 0.5] around monPos.
         float curBasePosX = UnityEngine.Random.Range(-0.5f, 0.5f);
         

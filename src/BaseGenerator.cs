@@ -187,7 +187,7 @@ public class BaseGenerator : MonoBehaviour
                     {
                         float curBasePosX = UnityEngine.Random.Range(-1f, 1f);
 
-                        basePoolC[i].transform.position = new Vector3(basePos.position.x, basePos.position.y, basePos.position.z);
+                        basePoolC[i].transform.position = new Vector3(basePos.position.x + curBasePosX, basePos.position.y, basePos.position.z);
                         basePoolC[i].SetActive(true);
                         break;
                     }

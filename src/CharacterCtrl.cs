@@ -295,11 +295,12 @@ public class CharacterCtrl : MonoBehaviour
         if(other.gameObject.tag == "DAMAGE")
         {
 			// The first hit only breaks the shield. Until shieldBreakValue runs 1 s later, more
-			// hits come back here instead of killing.
+			// hits match neither branch, so they neither kill nor break it again.
 			if(useShieldPlay == 1){
 
 				if (useShieldValue == 1) {
 				shieldBreak();
+				useShieldPlay = 0;
 				Invoke("shieldBreakValue", 1f);
 				}
 
@@ -507,19 +508,19 @@ public class CharacterCtrl : MonoBehaviour
 		}
 		
 
-		// power is taken off once per frame and is not scaled by deltaTime. With acceleration
-		// 0.005 it reaches the 1.30 cap after 260 s.
+		// power is the drain of a 1/60 s frame, scaled by deltaTime so any frame rate drains
+		// alike. With acceleration 0.005 it reaches the 1.30 cap after 260 s.
 		power += Time.deltaTime * acceleration;
 		
 		if (power >= 1.30f) power = 1.30f;
-			current_time -= Time.deltaTime + power * Time.timeScale;
+			current_time -= Time.deltaTime + power * Time.deltaTime * 60;
 		
         float fillPercent = current_time / max_time;
 
         sliderBarHp.value = fillPercent;
 		
 
-		if (fillPercent <= 0.0f )
+		if (fillPercent <= 0.0f && _state != State.dead)
         {
             PlayerDie();
 			

@@ -47,9 +47,9 @@ public class GachaCtrl : MonoBehaviour {
 
 	void Update () {
 		// Re-read each frame so a reset from GachaGet shows up at once; an empty value falls back
-		// to the fixed start time, which makes the draw available.
+		// to a fixed past start time in the current culture, which makes the draw available.
 		AddStartTimeStr = PlayerPrefs.GetString("ADDSTARTTIME");
-		if (string.IsNullOrEmpty(AddStartTimeStr)) AddStartTimeStr = "4/29/2016 7:03:14 PM";
+		if (string.IsNullOrEmpty(AddStartTimeStr)) AddStartTimeStr = new DateTime(2016, 4, 29, 19, 3, 14).ToString();
 
 		// The string is parsed with the current culture, the same one GachaGet uses to write it
 		// through DateTime.ToString.

@@ -246,8 +246,8 @@ public class GameUI : MonoBehaviour
         if (curScore > topScore)
         {
             // 최고점 누적 기록
-            topScore = totScore + score;
-            totScore = totScore + score;
+            topScore = curScore;
+            totScore = curScore;
             normalScore.SetActive(false);
             newTopScore.SetActive(true);
             fireworks.SetActive(true);

@@ -58,10 +58,9 @@ public class Generator : MonoBehaviour {
 	// Update is called once per frame
 	void Update()
     {
-        if (Input.GetMouseButtonUp(0))
+        if (Input.GetMouseButtonUp(0) && base.gameObject.transform.position == endPos)
             {
-            // The return skips the rest of Update, including the lerp, so movement pauses for one
-            // frame on UI taps.
+            // The return skips the rest of Update, so a UI tap never starts a step.
             if (UICamera.lastHit.collider != null && UICamera.lastHit.collider.gameObject.layer == 5)
             {
                 return;
@@ -76,9 +75,9 @@ public class Generator : MonoBehaviour {
             }
 
 
-            // These checks run before JumpCount below adds this tap, so they see the previous
-            // score. Each increaseMonLv(2) widens the monster range by two and also calls
-            // CreateVar.
+            // These checks run only for a tap that starts a step, before JumpCount below adds it,
+            // so they see the previous score. Each increaseMonLv(2) widens the monster range by two
+            // and also calls CreateVar.
             if (curJumpScore == 5)
             {
                 increaseMonLv(2);
@@ -232,9 +231,9 @@ public class Generator : MonoBehaviour {
         if (endPos.y + 1 <= startPos.y)
         {
             float curMonPosX = UnityEngine.Random.Range(-3f, 3f);
-            // Gives 1..lv+3, so Mon[0]..Mon[lv+2]. Example: lv 0 allows Mon[0..2] and lv 2 allows
-            // Mon[0..4].
-            int RandomMon = UnityEngine.Random.Range(1, curIncreaseMonLv + 4);
+            // Gives 1..lv+3, so Mon[0]..Mon[lv+2], up to the last monster. Example: lv 0 allows
+            // Mon[0..2] and lv 2 allows Mon[0..4].
+            int RandomMon = UnityEngine.Random.Range(1, Mathf.Min(curIncreaseMonLv + 4, Mon.Length + 1));
             monstersPos = new Vector3(monPos.position.x + curMonPosX, monPos.position.y, monPos.position.z);
             
             Instantiate(Mon[RandomMon - 1], monstersPos, monPos.rotation);

@@ -22,7 +22,7 @@ public class HealthBar_Pickup_CSHARP : MonoBehaviour
 
         if(curHP > maxHP)
         {
-            curHP = 100;
+            curHP = maxHP;
         }
 
         if(curHP <= 0)

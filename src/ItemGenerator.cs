@@ -252,7 +252,7 @@ public class ItemGenerator : MonoBehaviour
 			}
 		}
 		
-		// Values 5 and 6 (2 in 8) pick pool D.
+		// Values 5 and 6 (2 in 8) pick pool D, and 7 picks pool E.
 		if (RandomMon == 5 || RandomMon == 6) {
 			
 			for (int i=0; i<maxItemD; i++) {
@@ -267,7 +267,7 @@ public class ItemGenerator : MonoBehaviour
 				
 			}
 		}
-		else {
+		else if (RandomMon == 7) {
 			
 			for (int i=0; i<maxItemE; i++) {
 				

@@ -9,7 +9,7 @@ public class SelectButtonChar : MonoBehaviour
 	{
 		if(coll.gameObject.tag == "PLAYER")
 		{
-			DisEnableSelectButtonChar();
+			EnableSelectButtonChar();
 		}
 	}
 	

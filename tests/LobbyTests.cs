@@ -296,7 +296,7 @@ public class LobbyTests
         Assert.Equal(">", Dir<TweenScale>(Game.Find("Player5(Clone)")));
         host.Run("drag Player5(Clone) 0 -6 0");
         SelectButtonChar charButtons = Game.Get<SelectButtonChar>("SelectButtonChar");
-        Assert.Equal("<<", Dir<TweenAlpha>(charButtons._leftSelectButtonChar) + Dir<TweenAlpha>(charButtons._rightSelectButtonChar));
+        Assert.Equal(">>", Dir<TweenAlpha>(charButtons._leftSelectButtonChar) + Dir<TweenAlpha>(charButtons._rightSelectButtonChar));
         GameObject left = Game.Get<MapSelectB_L>("MapSelectB_L")._leftSelectButtonMap;
         host.Run("drag MapImage0 -4 6 0");
         host.Run("drag MapImage0 -4 10 0");

@@ -1,6 +1,7 @@
 // Jobs 13 to 19 and 21: the "Loading", "Main" and "Prototype" scenes driven through the host.
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -106,6 +107,8 @@ public class PlayTests
         Assert.Equal((1, 1), (Game.Int("TOT_SCORE"), Game.Int("TotalScore")));
         Assert.Equal(-5f, At("monsterA_0").y);
         Assert.True(Active("newTopScore"));
+        Run(host, "wait 0.6/tap");
+        Assert.Equal(2, Engine.Roots().Count(o => o.activeSelf && o.name.StartsWith("item") && o.name.Contains('_')));
     }
 
     [Fact]
@@ -132,6 +135,8 @@ public class PlayTests
         Assert.Equal(("1", "5", 5), (Game.Text("curScoreText"), Game.Text("topScoreText"), Game.Int("TOT_SCORE")));
         Assert.True(Active("normalScore"));
         Assert.False(Active("newTopScore"));
+        host.Run("click GameUI DispScore 10");
+        Assert.Equal(("11", 11), (Game.Text("topScoreText"), Game.Int("TOT_SCORE")));
         var bands = new[] { (59, "<Junior Skin Diver>"), (60, "<Scuba Diver>"), (199, "<Advanced Scuba Diver>"), (200, "<Master Scuba Diver>"),
             (499, "<Technical Diver>"), (500, "<Human Seal>"), (699, "<Child of Ocean>"), (700, "<God of Ocean>") };
         foreach ((int best, string title) in bands)
@@ -257,7 +262,7 @@ public class PlayTests
     {
         Host host = Play("SHIELD=2 USESHIELD=1");
         Assert.True(Active("shield"));
-        Run(host, "tap/drag monsterA_0 0 -1 0/drag monsterA_0 0 -3 0/wait 1.8");
+        Run(host, "tap/drag monsterA_0 0 -1 0/drag monsterA_0 0 -3 0/drag monsterA_0 0 -1 0/drag monsterA_0 0 -3 0/wait 1.8");
         Assert.False(Active("shield"));
         Assert.False(Active("resultWindow"));
         Assert.Equal(2, Game.Int("SHIELD"));
@@ -279,6 +284,8 @@ public class PlayTests
         host.Run("wait 1.5");
         Assert.True(Active("resultWindow"));
         Assert.Equal("에너지가 바닥 났습니다!!", Game.Text("_deadMassage"));
+        Run(host, "key escape/wait 0.1");
+        Assert.Equal(0f, Time.timeScale);
         host = Play("LANGUAGE=日本語");
         Run(host, "tap/drag monsterA_0 0 -1 0");
         Assert.Equal("レッドスターフィッシュの攻撃しました!", Game.Text("_deadMassage"));
@@ -385,6 +392,19 @@ public class PlayTests
         Assert.Equal(1, spawned.Count(o => o.tag == "BASE"));
         for (int i = 1; i < 21; i++) Run(host, "tap/wait 0.2");
         Assert.Equal((true, false), (Active("_backType1"), Active("_set")));
+    }
+
+    [Fact]
+    public void MonsterRangeGrowsOnceAtEachScoreAndStopsAtTheLastMonster()
+    {
+        Host host = Game.Start("Prototype", seed: 1);
+        FieldInfo level = typeof(Generator).GetField("curIncreaseMonLv", BindingFlags.Instance | BindingFlags.NonPublic);
+        Run(host, "click Generator JumpCount 4/tap/tap/wait 0.3/tap/wait 0.3");
+        Assert.Equal(2, level.GetValue(Game.Get<Generator>("Generator")));
+        Run(host, "click Generator increaseMonLv 18/click Generator JumpCount 354");
+        string dive = Run(host, string.Join("/", Enumerable.Repeat("tap/wait 0.2", 20)));
+        Assert.Equal(22, level.GetValue(Game.Get<Generator>("Generator")));
+        Assert.DoesNotContain("Exception", dive);
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using AnimationOrTween;
 using UnityEngine;
@@ -56,6 +57,22 @@ public class RewardTests
         Assert.Equal("150", Game.Text("CurCoin"));
         Assert.False(ads.Gacha_On.activeSelf);
         Assert.StartsWith("04:5", ads.MinuteText.text);
+    }
+
+    [Fact]
+    public void FirstLaunchOnADayFirstDeviceOffersTheAdAndTheDraw()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Game.Start("SelectChar");
+            ADSCtrl ads = Game.Get<ADSCtrl>("ADSCtrl");
+            GachaCtrl gacha = Game.Get<GachaCtrl>("GachaCtrl");
+            Assert.Equal((true, false), (ads.GachaCheck.activeSelf, ads.Timer.activeSelf));
+            Assert.Equal((true, false), (gacha.GachaCheck.activeSelf, gacha.Timer.activeSelf));
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 
     [Fact]
