@@ -40,7 +40,7 @@ public class BgManager : MonoBehaviour {
                     // displayer is the next free z. It starts at 12 and only grows, so strips
                     // never overlap. Example: three grass strips take z 12, 13, 14 and the next
                     // press starts at 15.
-                    intPos = new Vector3(0f, 0f, (float)displayer);
+                    intPos = new Vector3(0f, 0f, displayer);
                     displayer = displayer + 1;
                     GameObject inBg = Instantiate(Grass);
                     inBg.transform.position = intPos;
@@ -52,7 +52,7 @@ public class BgManager : MonoBehaviour {
                 secondRand = Random.Range(1, 8);
                 for (int i = 0; i < secondRand; i++)
                 {
-                    intPos = new Vector3(0f, 0f, (float)displayer);
+                    intPos = new Vector3(0f, 0f, displayer);
                     displayer = displayer + 1;
                     GameObject inBg = Instantiate(Road);
                     inBg.transform.position = intPos;
@@ -64,7 +64,7 @@ public class BgManager : MonoBehaviour {
                 secondRand = Random.Range(1, 8);
                 for (int i = 0; i < secondRand; i++)
                 {
-                    intPos = new Vector3(0f, 0f, (float)displayer);
+                    intPos = new Vector3(0f, 0f, displayer);
                     displayer = displayer + 1;
                     GameObject inBg = Instantiate(Water);
                     inBg.transform.position = intPos;

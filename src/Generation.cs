@@ -41,7 +41,7 @@ public class Generation : MonoBehaviour
                 {
                     // displayer starts at 1 and only decreases, so tiles go to y 1, 0, -1 and
                     // onward.
-                    intPos = new Vector3(0f, (float)displayer, 0f);
+                    intPos = new Vector3(0f, displayer, 0f);
                     displayer = displayer - 1;
                     GameObject inBg = Instantiate(Grass);
                     inBg.transform.position = intPos;
@@ -53,7 +53,7 @@ public class Generation : MonoBehaviour
                 secondRand = Random.Range(1, 2);
                 for (int i = 0; i < secondRand; i++)
                 {
-                    intPos = new Vector3(0f, (float)displayer, 0f);
+                    intPos = new Vector3(0f, displayer, 0f);
                     displayer = displayer - 1;
                     GameObject inBg = Instantiate(Road);
                     inBg.transform.position = intPos;
@@ -65,7 +65,7 @@ public class Generation : MonoBehaviour
                 secondRand = Random.Range(1, 2);
                 for (int i = 0; i < secondRand; i++)
                 {
-                    intPos = new Vector3(0f, (float)displayer, 0f);
+                    intPos = new Vector3(0f, displayer, 0f);
                     displayer = displayer - 1;
                     GameObject inBg = Instantiate(Water);
                     inBg.transform.position = intPos;
@@ -77,7 +77,7 @@ public class Generation : MonoBehaviour
                 secondRand = Random.Range(1, 2);
                 for (int i = 0; i < secondRand; i++)
                 {
-                    intPos = new Vector3(0f, (float)displayer, 0f);
+                    intPos = new Vector3(0f, displayer, 0f);
                     displayer = displayer - 1;
                     GameObject inBg = Instantiate(Free);
                     inBg.transform.position = intPos;

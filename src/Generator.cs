@@ -254,9 +254,7 @@ public class Generator : MonoBehaviour {
     IEnumerator CreateFBases()
     {
         // curFront 1..4 maps to front[0..3]. It becomes 2, 3 and 4 at scores 20, 80 and 160.
-        int RandomFBase = curFront;
-        
-        Instantiate(front[RandomFBase - 1], frontPos.position, frontPos.rotation);
+        Instantiate(front[curFront - 1], frontPos.position, frontPos.rotation);
         yield return null;
     }
 }

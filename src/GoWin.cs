@@ -69,55 +69,45 @@ public class GoWin : MonoBehaviour {
 		topPlayScoreTextCapture.text = totScore + " m".ToString();
 		// This is used directly as an index into the 18-entry name arrays, so it must be in 0..17.
 		currentChar = PlayerPrefs.GetInt("selectedPlayer");
-		int _selectChar = currentChar;
 
 		
 		// Depth bands are 100 m wide after the first two: below 60, 60–119, 120–199, then steps of
 		// 100 up to 699. For example, 250 m falls in 200–299 and gets index 3.
 		if (totScore < 60)
 		{
-		int TotScore = 0;
 			labelAchieveList(0);
 		}
 		if (59 < totScore && totScore < 120)
 		{
-			int TotScore = 1;
 			labelAchieveList(1);
 		}
 		if (119 < totScore && totScore < 200)
 		{
-			int TotScore = 2;
 			labelAchieveList(2);
 		}
 		if (199 < totScore && totScore < 300)
 		{
-			int TotScore = 3;
 			labelAchieveList(3);
 		}
 		if (299 < totScore && totScore < 400)
 		{
-			int TotScore = 4;
 			labelAchieveList(4);
 		}
 		if (399 < totScore && totScore < 500)
 		{
-			int TotScore = 5;
 			labelAchieveList(5);
 		}
 		if (499 < totScore && totScore < 600)
 		{
-			int TotScore = 6;
 			labelAchieveList(6);
 		}
 		if (599 < totScore && totScore < 700)
 		{
-			int TotScore = 7;
 			labelAchieveList(7);
 		}
 		// 700 m and deeper all share the last rank, index 8. There is no upper limit.
 		if (699 < totScore)
 		{
-			int TotScore = 8;
 			labelAchieveList(8);
 		}
 		else
@@ -126,23 +116,23 @@ public class GoWin : MonoBehaviour {
 	}
 
     /// <summary>
-    /// The parameter is a rank index in 0..8, not a score. The language must match one of the three
-    /// strings exactly; any other value, including an empty one, leaves every label as it was.
+    /// rank is an index in 0..8. The language must match one of the three strings exactly; any
+    /// other value, including an empty one, leaves every label as it was.
     /// </summary>
-    public void labelAchieveList(int TotScore)
+    public void labelAchieveList(int rank)
     {
         if (SelectLaguage == "한국어")
         {
-            AchieveText.text = labelAchieveList_Kor[TotScore];
-            AchieveTextCapture.text = labelAchieveList_Kor[TotScore];
+            AchieveText.text = labelAchieveList_Kor[rank];
+            AchieveTextCapture.text = labelAchieveList_Kor[rank];
             selectCharText.text = labelCharList_Kor[currentChar];
             selectCharTextCapture.text = labelCharList_Kor[currentChar];
         }
 
         if (SelectLaguage == "English")
         {
-            AchieveText.text = labelAchieveList_Eng[TotScore];
-            AchieveTextCapture.text = labelAchieveList_Eng[TotScore];
+            AchieveText.text = labelAchieveList_Eng[rank];
+            AchieveTextCapture.text = labelAchieveList_Eng[rank];
             selectCharText.text = labelCharList_Eng[currentChar];
             selectCharTextCapture.text = labelCharList_Eng[currentChar];
         }
@@ -150,8 +140,8 @@ public class GoWin : MonoBehaviour {
         
         if (SelectLaguage == "日本語")
         {
-            AchieveText.text = labelAchieveList_Jap[TotScore];
-            AchieveTextCapture.text = labelAchieveList_Jap[TotScore];
+            AchieveText.text = labelAchieveList_Jap[rank];
+            AchieveTextCapture.text = labelAchieveList_Jap[rank];
             selectCharText.text = labelCharList_Jap[currentChar];
             selectCharTextCapture.text = labelCharList_Jap[currentChar];
         }

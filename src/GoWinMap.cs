@@ -31,16 +31,15 @@ public class GoWinMap : MonoBehaviour {
 		// The saved index must be in 0..5 to match the six-entry map arrays.
 		currentMap = PlayerPrefs.GetInt ("selectedMap", currentMap);
 
-		int _select = currentMap;
 		// If the language matches none of the three strings, the label is left as it is.
 		if (SelectLaguage == "한국어"){
-		selectMapText.text = labelMapList_Kor [_select];
+		selectMapText.text = labelMapList_Kor [currentMap];
 		}
 		if (SelectLaguage == "English"){
-			selectMapText.text = labelMapList_Eng [_select];
+			selectMapText.text = labelMapList_Eng [currentMap];
 		}
 		if (SelectLaguage == "日本語"){
-			selectMapText.text = labelMapList_Jap [_select];
+			selectMapText.text = labelMapList_Jap [currentMap];
 		}
 	}
 }

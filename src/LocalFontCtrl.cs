@@ -25,11 +25,10 @@ public class LocalFontCtrl : MonoBehaviour
 			// Needs an object named "UI Root". Passing true includes inactive labels, so hidden
 			// panels also get the Japanese font. Other languages keep their prefab fonts.
 			UILabel[] myLabel = GameObject.Find("UI Root").GetComponentsInChildren<UILabel>(true);
-			Font myFont = GoFont;
 			
 			foreach(UILabel temp in myLabel)
 			{
-				temp.trueTypeFont = myFont;	
+				temp.trueTypeFont = GoFont;	
 			}
 		}
 
