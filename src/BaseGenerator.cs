@@ -144,9 +144,9 @@ public class BaseGenerator : MonoBehaviour
     IEnumerator createBase()
     {
         // Gives 1..3, so each kind has equal odds.
-        int RandomMon = Random.Range(1, 4);
+        int RandomBase = Random.Range(1, 4);
 
-        switch (RandomMon)
+        switch (RandomBase)
         {
             case 1:
                 // If all ten of the chosen kind are active, nothing spawns on this tap. No other

@@ -72,8 +72,8 @@ public class GachaCtrl : MonoBehaviour {
 			int pastsecTimerInt = Mathf.FloorToInt (_CountMin *60 - pastsecTimer);
 			int pastsecTimerIntConvert = pastsecTimerInt - (pastminTimerInt*60);
 
-			string good = string.Format("{0:00}:{1:00}", pastminTimerInt, pastsecTimerIntConvert);
-			MinuteText.text = good;
+			string countValueTime = string.Format("{0:00}:{1:00}", pastminTimerInt, pastsecTimerIntConvert);
+			MinuteText.text = countValueTime;
 			GachaChecker (1);
 		}
 	}

@@ -210,10 +210,10 @@ public class GameUI : MonoBehaviour
         // Reads the saved total, not the field, so unsaved changes to _TotalScore are not shown.
         this._TotalScore = PlayerPrefs.GetInt("TotalScore");
 
-        float a = this._TotalScore;
-        float b = _needTotalScore;
+        float _currentTotalScoreFloat = this._TotalScore;
+        float _needTotalScoreFloat = _needTotalScore;
 
-        float score = a / b;
+        float score = _currentTotalScoreFloat / _needTotalScoreFloat;
 
         if (score >= 1.0F)
         {

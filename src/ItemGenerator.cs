@@ -204,8 +204,8 @@ public class ItemGenerator : MonoBehaviour
 
 		// Random.Range with ints excludes the top value, so this gives 0..7. Values 0–2 (3 in 8)
 		// pick pool A, 3 picks B, and 4 picks C.
-		int RandomMon = Random.Range (0, 8);
-		if (RandomMon == 0 || RandomMon == 1 || RandomMon == 2) {
+		int RandomItem = Random.Range (0, 8);
+		if (RandomItem == 0 || RandomItem == 1 || RandomItem == 2) {
 			
 			// The first inactive object is reused. If all 10 are active, nothing spawns for that
 			// pool.
@@ -222,7 +222,7 @@ public class ItemGenerator : MonoBehaviour
 			}
 		}
 		
-		if (RandomMon == 3) {
+		if (RandomItem == 3) {
 			
 			for (int i=0; i<maxItemB; i++) {
 				
@@ -237,7 +237,7 @@ public class ItemGenerator : MonoBehaviour
 			}
 		}
 		
-		if (RandomMon == 4) {
+		if (RandomItem == 4) {
 			
 			for (int i=0; i<maxItemC; i++) {
 				
@@ -253,7 +253,7 @@ public class ItemGenerator : MonoBehaviour
 		}
 		
 		// Values 5 and 6 (2 in 8) pick pool D, and 7 picks pool E.
-		if (RandomMon == 5 || RandomMon == 6) {
+		if (RandomItem == 5 || RandomItem == 6) {
 			
 			for (int i=0; i<maxItemD; i++) {
 				
@@ -267,7 +267,7 @@ public class ItemGenerator : MonoBehaviour
 				
 			}
 		}
-		else if (RandomMon == 7) {
+		else if (RandomItem == 7) {
 			
 			for (int i=0; i<maxItemE; i++) {
 				

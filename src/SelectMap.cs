@@ -244,8 +244,8 @@ public class SelectMap : MonoBehaviour {
 	{
 		// "Map{n}" holds 1 when owned and 0 (or missing) when not.
 		int MapNum = currentMap;
-		string MapKorKey = "Map" + MapNum;
-		purchaseValue = PlayerPrefs.GetInt(MapKorKey);
+		string MapKey = "Map" + MapNum;
+		purchaseValue = PlayerPrefs.GetInt(MapKey);
 
 
 		curMoney = PlayerPrefs.GetInt("MONEY");

@@ -130,17 +130,16 @@ public class SelectWinButtonCtrl : MonoBehaviour {
 	public void SharePresentNewCheck()
 	{
 
-		int Gacha4 = PlayerPrefs.GetInt("INVITECOUNT5");
-		int Gacha9 = PlayerPrefs.GetInt("INVITECOUNT10");
-		// Despite its name this holds the invite count.
-		int buyMapCount		= PlayerPrefs.GetInt("INVITECOUNT");
+		int inviteCount5 = PlayerPrefs.GetInt("INVITECOUNT5");
+		int inviteCount10 = PlayerPrefs.GetInt("INVITECOUNT10");
+		int inviteCount		= PlayerPrefs.GetInt("INVITECOUNT");
 		
 		_CoinShopWinNew.SetActive (false);
-		if ((buyMapCount >= 5)&&(buyMapCount < 10)&&(Gacha4 != 1))//5, 10
+		if ((inviteCount >= 5)&&(inviteCount < 10)&&(inviteCount5 != 1))//5, 10
 		{
 			_CoinShopWinNew.SetActive (true);
 		}
-		else if ((buyMapCount == 10)&&(Gacha9 != 1))//5, 10
+		else if ((inviteCount == 10)&&(inviteCount10 != 1))//5, 10
 		{
 			_CoinShopWinNew.SetActive (true);
 		}
