@@ -5,13 +5,13 @@ using System.Reflection;
 using BigGustave;
 using Xunit;
 
-/// <summary>Job 12: the capture view and saving it through the screenshot plugin.</summary>
+/// <summary>The capture view and saving it through the screenshot plugin.</summary>
 public class CaptureTests
 {
     static string Log() { return (string)typeof(CaptureAndSaveCtrl).GetField("log", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Game.Get<CaptureAndSaveCtrl>("CaptureAndSaveCtrl")); }
 
     [Fact]
-    public void Job12_CaptureShowsTheProgressAndSavesPngs()
+    public void CaptureShowsTheProgressAndSavesPngs()
     {
         Host host = Game.Start("SelectChar", "LANGUAGE=English TOT_SCORE=250 selectedPlayer=2 selectedMap=3 Map3=1");
         string album = Environment.GetEnvironmentVariable("ALBUM_DIR");

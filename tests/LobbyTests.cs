@@ -1,6 +1,6 @@
-// Jobs 1-6, 11, 20 and 22 through the host's "Lobby" and "SelectChar" scenes, then the rules they
-// rest on: stock cap and too few coins, price tint bands, stage conditions and purchase, rank bands,
-// zero-stock item toggles, first-run language.
+// The lobby's panels, shops, toggles, language and decorations through the host's "Lobby" and
+// "SelectChar" scenes, then the rules they rest on: stock cap and too few coins, price tint bands,
+// stage conditions and purchase, rank bands, zero-stock item toggles, first-run language.
 using System;
 using System.Linq;
 using AnimationOrTween;
@@ -30,7 +30,7 @@ public class LobbyTests
     }
 
     [Fact]
-    public void Job1_FirstRunSavesLanguageShowsLoadingAndTipThenEntersLobby()
+    public void FirstRunSavesLanguageShowsLoadingAndTipThenEntersLobby()
     {
         Host host = Game.Start("Lobby", "", SystemLanguage.Japanese, 1);
         Assert.Equal("日本語", PlayerPrefs.GetString("LANGUAGE"));
@@ -61,7 +61,7 @@ public class LobbyTests
     }
 
     [Fact]
-    public void Job2_PanelsSwitchAndTheCoinDisplayShowsTheBalance()
+    public void PanelsSwitchAndTheCoinDisplayShowsTheBalance()
     {
         Host host = Lobby("MONEY=1234");
         SelectWinButtonCtrl win = Game.Get<SelectWinButtonCtrl>("SelectWinBtnCtrl");
@@ -93,7 +93,7 @@ public class LobbyTests
     }
 
     [Fact]
-    public void Job3_BrowseToAStageBuyItAndSeeItsName()
+    public void BrowseToAStageBuyItAndSeeItsName()
     {
         Host host = Lobby("MONEY=1500 TOT_SCORE=90 Map1=1");
         SelectMap map = Game.Get<SelectMap>("SelectMap");
@@ -135,7 +135,7 @@ public class LobbyTests
     }
 
     [Fact]
-    public void Job4_StartPanelShowsDepthRankAndCharacter()
+    public void StartPanelShowsDepthRankAndCharacter()
     {
         Lobby("TOT_SCORE=250 selectedPlayer=3");
         GoWin win = Game.Get<GoWin>("GoWin");
@@ -168,7 +168,7 @@ public class LobbyTests
     }
 
     [Fact]
-    public void Job5_ItemShopSellsPacksSwitchesTabsAndTintsPrices()
+    public void ItemShopSellsPacksSwitchesTabsAndTintsPrices()
     {
         Host host = Lobby("MONEY=120 SHIELD=2");
         ItemShopWinTapCtrl tabs = Game.Get<ItemShopWinTapCtrl>("ItemShopWinTapCtrl");
@@ -219,7 +219,7 @@ public class LobbyTests
     }
 
     [Fact]
-    public void Job6_ItemTogglesSaveTheChoiceAndOneExplanationShows()
+    public void ItemTogglesSaveTheChoiceAndOneExplanationShows()
     {
         Host host = Lobby("SHIELD=3");
         GameObject use = Part("ItemSelectWin", "useShieldButton"), none = Part("ItemSelectWin", "noneUseShieldButton");
@@ -261,7 +261,7 @@ public class LobbyTests
     }
 
     [Fact]
-    public void Job11_PickingALanguageSavesItPromptsARestartAndSwapsFonts()
+    public void PickingALanguageSavesItPromptsARestartAndSwapsFonts()
     {
         Host host = Lobby();
         LocalPopUpListCtrl local = Game.Get<LocalPopUpListCtrl>("LocalPopUpListCtrl");
@@ -289,7 +289,7 @@ public class LobbyTests
     }
 
     [Fact]
-    public void Job20_DecorationsReactToDraggedModelsAndMapImages()
+    public void DecorationsReactToDraggedModelsAndMapImages()
     {
         Host host = Lobby();
         host.Run("drag Player5(Clone) 0 -3 0");
@@ -329,7 +329,7 @@ public class LobbyTests
     }
 
     [Fact]
-    public void Job22_SmallParts()
+    public void SmallPartsSetTheFrameRatePlaySoundsAndHideThemselves()
     {
         Application.targetFrameRate = 0;
         Host host = Lobby();

@@ -1,4 +1,4 @@
-// Jobs 13 to 19 and 21: the "Loading", "Main" and "Prototype" scenes driven through the host.
+// The "Loading", "Main" and "Prototype" scenes driven through the host.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -53,7 +53,7 @@ public class PlayTests
     static int Count(string text, string part) { return text.Split(part).Length - 1; }
 
     [Fact]
-    public void Job13_LoadingShowsOneTipThenLoadsMain()
+    public void LoadingShowsOneTipThenLoadsMain()
     {
         Host host = Game.Start("Loading", "LANGUAGE=English", seed: 1);
         string[] tips = { "ShieldTip", "DoubleCoinTip", "SightTip", "ChargeTip", "SafetyZoneTip", "FeverTip", "ADSTip", "PresentTip", "TouchTip", "TouchTip2" };
@@ -67,7 +67,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void Job14_PlayStartBuildsSavedStageAndCharacterPaused()
+    public void PlayStartBuildsSavedStageAndCharacterPaused()
     {
         Game.Start("Main", "LANGUAGE=English selectedMap=2 selectedPlayer=5 MONEY=7 TOT_SCORE=130");
         foreach (string part in new[] { "MonGenerators", "BaseGenerator", "ItemGenerator", "Back", "Set" })
@@ -96,7 +96,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void Job15_TapDivesOneStepScoresAndSpawnsBelow()
+    public void TapDivesOneStepScoresAndSpawnsBelow()
     {
         Host host = Play("TOT_SCORE=0");
         host.Run("tap");
@@ -202,7 +202,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void Job16_DivingOntoACoinPaysIt()
+    public void DivingOntoACoinPaysIt()
     {
         Host host = Play("MONEY=5");
         Run(host, "tap/wait 0.5/tap/wait 0.5/tap/wait 0.5/tap");
@@ -245,7 +245,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void Job17_MonsterHitKillsNamesItAndOpensTheResults()
+    public void MonsterHitKillsNamesItAndOpensTheResults()
     {
         Host host = Play("selectedMap=2");
         Run(host, "tap/drag monsterA_0 0 -1 0");
@@ -313,7 +313,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void Job18_AfterTheDeathRestartOrGoToTheLobby()
+    public void AfterTheDeathRestartOrGoToTheLobby()
     {
         Host host = Play("TOT_SCORE=0");
         Run(host, "tap/drag monsterA_0 0 -1 0/click GameMgr reStart/wait 1");
@@ -362,7 +362,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void Job19_ResetSwitchesItemsOffThenResetAllWipes()
+    public void ResetSwitchesItemsOffThenResetAllWipes()
     {
         Host host = Game.Start("Main", "SHIELD=2 USESHIELD=1 COIN=2 USECOIN=1 CHARGE=2 USECHARGE=1 SIGHT=2 USESIGHT=1 "
             + "SoundOnOff=1 MusicOnOff=1 VIBRATE=1 selectedPlayer=4 selectedMap=3 MONEY=9");
@@ -375,7 +375,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void Job21_PrototypesAnswerUpDownAndTaps()
+    public void PrototypesAnswerUpDownAndTaps()
     {
         Host host = Game.Start("Prototype", seed: 1);
         Run(host, "key up/key up");

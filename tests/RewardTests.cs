@@ -5,13 +5,13 @@ using AnimationOrTween;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7 to 10 in the lobby: coin shop, rewarded ads, free gacha, score-meter present.</summary>
+/// <summary>The lobby's rewards: coin shop, rewarded ads, free gacha, score-meter present.</summary>
 public class RewardTests
 {
     static int Effects() { return Engine.Roots().Count(o => o.name == "GetFx(Clone)"); }
 
     [Fact]
-    public void Job7_CoinShopAddsOnlyAPaidPack()
+    public void CoinShopAddsOnlyAPaidPack()
     {
         Host host = Game.Start("SelectChar", "MONEY=500");
         Assert.Contains("unpaid", host.Run("click CoinShopCtrl AddMoney1000"));
@@ -43,7 +43,7 @@ public class RewardTests
     }
 
     [Fact]
-    public void Job8_RewardedAdPaysAndStartsTheCooldown()
+    public void RewardedAdPaysAndStartsTheCooldown()
     {
         Host host = Game.Start("SelectChar", "MONEY=100");
         ADSCtrl ads = Game.Get<ADSCtrl>("ADSCtrl");
@@ -88,7 +88,7 @@ public class RewardTests
     }
 
     [Fact]
-    public void Job9_FreeGachaGivesFiveOfOneItemThenWaits()
+    public void FreeGachaGivesFiveOfOneItemThenWaits()
     {
         Host host = Game.Start("SelectChar", "LANGUAGE=English", seed: 3);
         GachaCtrl gacha = Game.Get<GachaCtrl>("GachaCtrl");
@@ -127,7 +127,7 @@ public class RewardTests
     }
 
     [Fact]
-    public void Job10_FullMeterGivesACharacterAndRaisesTheGrade()
+    public void FullMeterGivesACharacterAndRaisesTheGrade()
     {
         Host host = Game.Start("SelectChar", "TotalScore=80", seed: 1);
         GachaCharCtrl present = Game.Get<GachaCharCtrl>("GachaCtrl");
